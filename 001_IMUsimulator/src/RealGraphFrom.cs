@@ -712,6 +712,9 @@ namespace IMUsimulator {
 			this.main.IMUDataReceviced += new MainForm.IMUData_Receviced(this._main_IMUDataReceviced);
 			this.scalecon.cmbXscale.SelectedIndexChanged += new EventHandler(this.cmbXscale_SelectedIndexChanged);
 			this.scalecon.LogLongTimechanged += new ScaleControl.LogLongTime_changed(this.scalecon_LogLongTimechanged);
+			this.lc_Acceleration.MouseMove += new MouseEventHandler(this.lc_Acceleration_MouseMove);
+			this.lc_AngleVeloctiy.MouseMove += new MouseEventHandler(this.lc_AngleVeloctiy_MouseMove);
+			this.lc_Angle.MouseMove += new MouseEventHandler(this.lc_Angle_MouseMove);
 		}
 		private void RealGraphFrom_Load(object sender, System.EventArgs e) {
 			this.InitializeScreen();
