@@ -14,6 +14,17 @@ namespace IMUsimulator.Properties
             get { return defaultInstance; }
         }
 
+        public override void Save()
+        {
+            // Mono writes a setting that was never assigned as an empty value, so each one is
+            // assigned its present value first.
+            foreach (SettingsProperty p in this.Properties)
+            {
+                this[p.Name] = this[p.Name];
+            }
+            base.Save();
+        }
+
         [UserScopedSetting]
         [DefaultSettingValue("COM1")]
         public string COMPort

@@ -30,41 +30,41 @@ namespace IMUsimulator
         public LineChart()
         {
             this.SetStyle(ControlStyles.UserPaint | ControlStyles.AllPaintingInWmPaint
-                | ControlStyles.ResizeRedraw | ControlStyles.Opaque, true);
+                | ControlStyles.OptimizedDoubleBuffer | ControlStyles.ResizeRedraw | ControlStyles.Opaque, true);
         }
 
-        // 長時間表示の Size(int.MaxValue, h) は X11/GDI+ の上限 32767 px に収める
-        // （RealGraphFrom の座標計算とツールチップは Width を使うので、点の間隔もこの幅で決まる）
+        // 長時間表示の Size(int.MaxValue, h) を MaxWidth に収める。Mono(X11/cairo) は幅 32767 前後で
+        // 描画できなくなるため。点の間隔とツールチップはどちらも Width から計算されるので整合する。
+        private const int MaxWidth = 32700;
+
         protected override void SetBoundsCore(int x, int y, int width, int height, BoundsSpecified specified)
         {
-            base.SetBoundsCore(x, y, Math.Min(width, short.MaxValue), height, specified);
+            base.SetBoundsCore(x, y, Math.Min(width, MaxWidth), height, specified);
         }
 
         protected override void OnPaint(PaintEventArgs e)
         {
-            // 長時間表示では幅が int.MaxValue になるので、見えている範囲だけを描く。
-            // 描画はクリップ範囲だけのバッファで行う（ダブルバッファ）。
+            // 長時間表示では幅が大きいので、ClipRectangle のうち親の表示範囲に入る部分だけを描く
             Rectangle clip = Rectangle.Intersect(e.ClipRectangle, this.ClientRectangle);
+            for (Control p = this.Parent; p != null; p = p.Parent)
+                clip.Intersect(this.RectangleToClient(p.RectangleToScreen(p.ClientRectangle)));
             if (clip.Width <= 0 || clip.Height <= 0)
                 return;
-            using (BufferedGraphics buf = BufferedGraphicsManager.Current.Allocate(e.Graphics, clip))
-            {
-                Graphics g = buf.Graphics;
-                g.Clear(this.BackColor);
-                this.DrawGrid(g, clip);
-                this.DrawList(g, clip, this.ListAcceleration.Count, AccStep, Color.Magenta, i => this.ListAcceleration[i].XAxis);
-                this.DrawList(g, clip, this.ListAcceleration.Count, AccStep, Color.LimeGreen, i => this.ListAcceleration[i].YAxis);
-                this.DrawList(g, clip, this.ListAcceleration.Count, AccStep, Color.Cyan, i => this.ListAcceleration[i].ZAxis);
-                this.DrawList(g, clip, this.ListAxisAngleVel.Count, AngVelStep, Color.Magenta, i => this.ListAxisAngleVel[i].XAxis);
-                this.DrawList(g, clip, this.ListAxisAngleVel.Count, AngVelStep, Color.LimeGreen, i => this.ListAxisAngleVel[i].YAxis);
-                this.DrawList(g, clip, this.ListAxisAngleVel.Count, AngVelStep, Color.Cyan, i => this.ListAxisAngleVel[i].ZAxis);
-                this.DrawList(g, clip, this.ListAngle.Count, AngleStep, Color.Magenta, i => this.ListAngle[i].Roll);
-                this.DrawList(g, clip, this.ListAngle.Count, AngleStep, Color.LimeGreen, i => this.ListAngle[i].Pitch);
-                this.DrawList(g, clip, this.ListAngle.Count, AngleStep, Color.Cyan, i => this.ListAngle[i].Azimuth);
-                this.DrawList(g, clip, this.ListGPSAltitude.Count, AltitudeStep, Color.Yellow, i => this.ListGPSAltitude[i]);
-                this.DrawList(g, clip, this.ListGPSVelocity.Count, VelocityStep, Color.Orange, i => this.ListGPSVelocity[i]);
-                buf.Render(e.Graphics);
-            }
+            Graphics g = e.Graphics;
+            using (Brush back = new SolidBrush(this.BackColor))
+                g.FillRectangle(back, clip);
+            this.DrawGrid(g, clip);
+            this.DrawList(g, clip, this.ListAcceleration.Count, AccStep, Color.Magenta, i => this.ListAcceleration[i].XAxis);
+            this.DrawList(g, clip, this.ListAcceleration.Count, AccStep, Color.LimeGreen, i => this.ListAcceleration[i].YAxis);
+            this.DrawList(g, clip, this.ListAcceleration.Count, AccStep, Color.Cyan, i => this.ListAcceleration[i].ZAxis);
+            this.DrawList(g, clip, this.ListAxisAngleVel.Count, AngVelStep, Color.Magenta, i => this.ListAxisAngleVel[i].XAxis);
+            this.DrawList(g, clip, this.ListAxisAngleVel.Count, AngVelStep, Color.LimeGreen, i => this.ListAxisAngleVel[i].YAxis);
+            this.DrawList(g, clip, this.ListAxisAngleVel.Count, AngVelStep, Color.Cyan, i => this.ListAxisAngleVel[i].ZAxis);
+            this.DrawList(g, clip, this.ListAngle.Count, AngleStep, Color.Magenta, i => this.ListAngle[i].Roll);
+            this.DrawList(g, clip, this.ListAngle.Count, AngleStep, Color.LimeGreen, i => this.ListAngle[i].Pitch);
+            this.DrawList(g, clip, this.ListAngle.Count, AngleStep, Color.Cyan, i => this.ListAngle[i].Azimuth);
+            this.DrawList(g, clip, this.ListGPSAltitude.Count, AltitudeStep, Color.Yellow, i => this.ListGPSAltitude[i]);
+            this.DrawList(g, clip, this.ListGPSVelocity.Count, VelocityStep, Color.Orange, i => this.ListGPSVelocity[i]);
         }
 
         private void DrawGrid(Graphics g, Rectangle clip)
@@ -85,16 +85,15 @@ namespace IMUsimulator
         }
 
         /// <summary>
-        /// count 個の値を step 値/目盛で描く。クリップ範囲に掛かる線分だけを、範囲の端で切って描く。
+        /// count 個の値を step 値/目盛で描く。クリップ範囲に掛かる点（と両隣の1点）だけを描く。
         /// </summary>
         private void DrawList(Graphics g, Rectangle clip, int count, float step, Color color, Func<int, double> value)
         {
             if (count < 2 || this.XSacle <= 0)
                 return;
             float dx = this.Width / this.XSacle;    // 点の間隔(px)
-            float left = clip.Left - 1, right = clip.Right + 1;
-            int first = Math.Max(0, (int)Math.Floor(left / dx));
-            int last = (int)Math.Min(count - 1, Math.Ceiling(right / dx));
+            int first = Math.Max(0, (int)Math.Floor(clip.Left / dx));
+            int last = (int)Math.Min(count - 1, Math.Ceiling(clip.Right / dx));
             if (first >= last)
                 return;
             float half = this.Height / 2f;
@@ -107,20 +106,8 @@ namespace IMUsimulator
                 float y = half - Math.Max(-1f, Math.Min(1f, v / range)) * half;
                 pts[i - first] = new PointF(i * dx, Math.Min(y, this.Height - 1));
             }
-            // 両端を表示範囲まで切り詰める（巨大な座標を GDI に渡さない）
-            pts[0] = Cut(pts[0], pts[1], left);
-            pts[pts.Length - 1] = Cut(pts[pts.Length - 1], pts[pts.Length - 2], right);
             using (Pen pen = new Pen(color))
                 g.DrawLines(pen, pts);
-        }
-
-        // p を q との線分上で x = edge の点にする（p が edge の外側にある場合）
-        private static PointF Cut(PointF p, PointF q, float edge)
-        {
-            if ((p.X < edge) == (q.X < edge) || p.X == q.X)
-                return p;
-            float t = (edge - p.X) / (q.X - p.X);
-            return new PointF(edge, p.Y + (q.Y - p.Y) * t);
         }
     }
 }
