@@ -20,6 +20,10 @@ namespace IMUsimulator
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
             Application.Run(new MainForm());
+
+            // Application.Restart under Mono closes the forms without FormClosed, so the port is
+            // closed here too, which also ends its reader thread.
+            MainForm.sc.SerialPortClose();
         }
     }
 }

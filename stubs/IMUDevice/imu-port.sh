@@ -25,6 +25,8 @@ fi
 
 "$@"
 rc=$?
+# Application.Restart (a language change) starts the program anew: keep the line up while it runs.
+exe=$(realpath -e "${@: -1}" 2>/dev/null) && while pgrep -f "mono .*$exe" >/dev/null; do sleep 1; done
 [ -n "$device_pid" ] && kill $device_pid 2>/dev/null
 kill $socat_pid 2>/dev/null
 wait 2>/dev/null
