@@ -243,11 +243,16 @@ namespace IMUsimulator
                     return;
                 if (gone)
                 {
-                    // デバイス切断: ポートを閉じて DisConnect を UI スレッドで発生させる
+                    // デバイス切断: ポートを閉じ、モニタの実行中フラグを消して (WM_IMUTIMEOUT と同じ)
+                    // DisConnect を UI スレッドで発生させる
                     running = false;
                     outputStarted = false;
                     p.Close();
-                    OnUIThread(c => { if (DisConnect != null) DisConnect(this, EventArgs.Empty); });
+                    OnUIThread(c =>
+                    {
+                        IMUDef.Is2DMonitor = IMUDef.Is3DMonitor = IMUDef.IsGraph = IMUDef.IsVelocity = false;
+                        if (DisConnect != null) DisConnect(this, EventArgs.Empty);
+                    });
                     return;
                 }
                 for (int i = 0; i < n; i++)

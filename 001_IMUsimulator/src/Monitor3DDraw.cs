@@ -14,10 +14,12 @@ namespace IMUsimulator
         private Device device;
         private Mesh mesh;
         private Material[] materials;
+        private Form mainForm;
 
         // デバイス作成、カメラ・ライト設定、モデル(Xファイル)読込
         public bool InitializeApplication(Form form)
         {
+            mainForm = form.MdiParent;
             try
             {
                 PresentParameters pp = new PresentParameters();
@@ -91,6 +93,10 @@ namespace IMUsimulator
             if (device != null) device.Dispose();
             mesh = null;
             device = null;
+            // The main window was closed in the caller's render loop, whose DoEvents took its quit message
+            // under Mono, and the program's message loop would wait for ever: end the program here.
+            if (mainForm != null && mainForm.IsDisposed)
+                Environment.Exit(0);
         }
     }
 }

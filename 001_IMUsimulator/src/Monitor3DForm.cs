@@ -13,6 +13,9 @@ namespace IMUsimulator
         {
             this.Text = Properties.Resources.Monitor3D_Title;
             this.ClientSize = new Size(480, 360);
+            // Under Mono the MDI child stays Created when the main window closes, which would keep
+            // MainForm's drawing loop going.
+            _main.FormClosed += delegate { this.Dispose(); };
         }
 
         protected override bool Running

@@ -22,11 +22,17 @@ namespace IMUsimulator
         protected MonitorForm(MainForm _main)
         {
             this.main = _main;
-            // The handlers are removed again in OnFormClosed.
+        }
+
+        // The handlers are added when the form is first shown, so a 3D monitor whose model did not load
+        // (never shown) does not answer Run; they are removed again in OnFormClosed.
+        protected override void OnLoad(EventArgs e)
+        {
             this.main.runbtnClick += new MainForm.RunButton_Click(this._main_runbtnClick);
             this.main.stopbtnClick += new MainForm.StopButton_Click(this._main_stopbtnClick);
             this.main.IMUDataReceviced += new MainForm.IMUData_Receviced(this._main_IMUDataReceviced);
             this.main.protocolchanged += new MainForm.Protocol_changed(this._main_stopbtnClick);
+            base.OnLoad(e);
         }
 
         private void _main_runbtnClick(object sender, EventArgs e)
@@ -79,9 +85,9 @@ namespace IMUsimulator
         }
 
         /// <summary>
-        /// 項目名と値のラベルを追加し、値のラベルを返す
+        /// 項目名と値のラベルを parent に追加し、値のラベルを返す
         /// </summary>
-        protected Label AddValueLabel(string caption, int x, int row)
+        protected static Label AddValueLabel(Control parent, string caption, int x, int row)
         {
             Label cap = new Label();
             cap.AutoSize = true;
@@ -93,8 +99,8 @@ namespace IMUsimulator
             val.Location = new System.Drawing.Point(x + 90, 10 + row * 28);
             val.BorderStyle = BorderStyle.Fixed3D;
             val.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
-            this.Controls.Add(cap);
-            this.Controls.Add(val);
+            parent.Controls.Add(cap);
+            parent.Controls.Add(val);
             return val;
         }
     }

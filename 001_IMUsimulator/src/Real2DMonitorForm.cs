@@ -22,23 +22,28 @@ namespace IMUsimulator
 
         public Real2DMonitorForm(MainForm _main) : base(_main)
         {
+            // The picture fills what the value column on the right leaves.
             this.picAttitude = new PictureBox();
-            this.picAttitude.Location = new Point(0, 0);
-            this.picAttitude.Size = new Size(480, 240);
+            this.picAttitude.Dock = DockStyle.Fill;
             this.picAttitude.BackColor = Color.Black;
             this.picAttitude.Paint += new PaintEventHandler(this.picAttitude_Paint);
+            this.picAttitude.Resize += delegate { this.picAttitude.Invalidate(); };
             this.Controls.Add(this.picAttitude);
+            Panel values = new Panel();
+            values.Dock = DockStyle.Right;
+            values.Width = 215;
+            this.Controls.Add(values);
 
-            this.lblRoll = AddValueLabel(Resources.Chart_Rool, 490, 0);
-            this.lblPitch = AddValueLabel(Resources.Chart_Pitch, 490, 1);
-            this.lblAzimuth = AddValueLabel(Resources.Chart_Azimuthal, 490, 2);
-            this.lblGPSTime = AddValueLabel(Resources.Chart_EXCEL_HeaderTitleGPS1, 490, 3);
-            this.lblLatitude = AddValueLabel(Resources.Chart_EXCEL_HeaderTitleGPS2, 490, 4);
-            this.lblLongitude = AddValueLabel(Resources.Chart_EXCEL_HeaderTitleGPS3, 490, 5);
-            this.lblAltitude = AddValueLabel(Resources.Chart_EXCEL_HeaderTitleGPS4, 490, 6);
+            this.lblRoll = AddValueLabel(values, Resources.Chart_Rool, 5, 0);
+            this.lblPitch = AddValueLabel(values, Resources.Chart_Pitch, 5, 1);
+            this.lblAzimuth = AddValueLabel(values, Resources.Chart_Azimuthal, 5, 2);
+            this.lblGPSTime = AddValueLabel(values, Resources.Monitor2D_GPSTime, 5, 3);
+            this.lblLatitude = AddValueLabel(values, Resources.Chart_EXCEL_HeaderTitleGPS2, 5, 4);
+            this.lblLongitude = AddValueLabel(values, Resources.Chart_EXCEL_HeaderTitleGPS3, 5, 5);
+            this.lblAltitude = AddValueLabel(values, Resources.Chart_EXCEL_HeaderTitleGPS4, 5, 6);
 
             this.Text = Resources.Monitor2D_Title;
-            this.ClientSize = new Size(700, 240);
+            this.ClientSize = new Size(695, 240);
         }
 
         protected override bool Running
@@ -67,9 +72,12 @@ namespace IMUsimulator
         {
             Graphics g = e.Graphics;
             g.SmoothingMode = SmoothingMode.AntiAlias;
-            const int r = 100;
-            Rectangle horizon = new Rectangle(20, 20, 2 * r, 2 * r);
-            Rectangle compass = new Rectangle(260, 20, 2 * r, 2 * r);
+            // Two dials side by side, as large as the picture allows
+            Size size = this.picAttitude.ClientSize;
+            int r = Math.Max(10, Math.Min(size.Width / 4, size.Height / 2) - 20);
+            int cy = size.Height / 2, hx = size.Width / 4, cx = size.Width * 3 / 4;
+            Rectangle horizon = new Rectangle(hx - r, cy - r, 2 * r, 2 * r);
+            Rectangle compass = new Rectangle(cx - r, cy - r, 2 * r, 2 * r);
 
             GraphicsState state = g.Save();
             using (GraphicsPath clip = new GraphicsPath())
@@ -77,25 +85,24 @@ namespace IMUsimulator
                 clip.AddEllipse(horizon);
                 g.SetClip(clip);
             }
-            g.TranslateTransform(20 + r, 20 + r);
+            g.TranslateTransform(hx, cy);
             g.RotateTransform((float)-IMUDef.IMUData.attang.Rool);
-            // 1度 = 2ピクセル
-            float pitch = (float)IMUDef.IMUData.attang.Pitch * 2;
+            // 1度 = r/50 ピクセル
+            float pitch = (float)IMUDef.IMUData.attang.Pitch * r / 50;
             g.FillRectangle(Brushes.SteelBlue, -2 * r, -3 * r + pitch, 4 * r, 3 * r);
             g.FillRectangle(Brushes.SaddleBrown, -2 * r, pitch, 4 * r, 3 * r);
             g.DrawLine(Pens.White, -2 * r, pitch, 2 * r, pitch);
             g.Restore(state);
-            g.DrawLine(new Pen(Color.Yellow, 3), 20 + r - 40, 20 + r, 20 + r + 40, 20 + r);
+            g.DrawLine(new Pen(Color.Yellow, 3), hx - 2 * r / 5, cy, hx + 2 * r / 5, cy);
             g.DrawEllipse(Pens.White, horizon);
 
             g.DrawEllipse(Pens.White, compass);
-            int cx = 260 + r, cy = 20 + r;
-            g.DrawString("N", this.Font, Brushes.White, cx - 5, 22);
-            g.DrawString("S", this.Font, Brushes.White, cx - 5, 20 + 2 * r - 14);
-            g.DrawString("W", this.Font, Brushes.White, 262, cy - 7);
-            g.DrawString("E", this.Font, Brushes.White, 260 + 2 * r - 12, cy - 7);
+            g.DrawString("N", this.Font, Brushes.White, cx - 5, cy - r + 2);
+            g.DrawString("S", this.Font, Brushes.White, cx - 5, cy + r - 14);
+            g.DrawString("W", this.Font, Brushes.White, cx - r + 2, cy - 7);
+            g.DrawString("E", this.Font, Brushes.White, cx + r - 12, cy - 7);
             double az = IMUDef.IMUData.attang.Azimuth * Math.PI / 180;
-            g.DrawLine(new Pen(Color.Red, 3), cx, cy, cx + (float)(Math.Sin(az) * (r - 15)), cy - (float)(Math.Cos(az) * (r - 15)));
+            g.DrawLine(new Pen(Color.Red, 3), cx, cy, cx + (float)(Math.Sin(az) * r * 0.85), cy - (float)(Math.Cos(az) * r * 0.85));
         }
     }
 }

@@ -254,6 +254,7 @@ namespace IMUsimulator {
 			this.toolTip.InitialDelay = 1;
 			this.toolTip.IsBalloon = true;
 			this.toolTip.ReshowDelay = 100;
+			this.toolTip.ShowAlways = true;
 			// 
 			// panelChart
 			// 
@@ -1488,7 +1489,7 @@ namespace IMUsimulator {
 				s.FileName = Properties.Settings.Default.GoolEarthPath;
 				// The argument must name the same folder and file name that
 				// CreateGoogleEarthKmlFile writes. The quotes keep paths with spaces intact.
-				s.Arguments = "\"" + Properties.Settings.Default.KMLFilePath + "\\IMUGPSData.kml\"";
+				s.Arguments = "\"" + Path.Combine(Properties.Settings.Default.KMLFilePath, "IMUGPSData.kml") + "\"";
 				s.ErrorDialog = true;
 				s.WindowStyle = System.Diagnostics.ProcessWindowStyle.Maximized;
 				// ErrorDialog lets the system report a launch failure, so the exception itself is
@@ -1687,14 +1688,14 @@ namespace IMUsimulator {
 			this.lc_Angle.Dock = DockStyle.None;
 			this.panel1.Padding = new System.Windows.Forms.Padding(0, 0, 0, SystemInformation.HorizontalScrollBarHeight);
 			this.panel1.Height = this.ClientSize.Height - SystemInformation.HorizontalScrollBarHeight;
-			this.panelChart.Height = this.panel2.Height - SystemInformation.HorizontalScrollBarHeight;
+			this.panelChart.Height = this.panel2.ClientSize.Height - SystemInformation.HorizontalScrollBarHeight;
 			// The long-time view undocks the charts and makes them 32768 px wide inside a
 			// scrolling panel. The padding leaves room for the horizontal scrollbar.
 			this.panelChart.Width = (int)Math.Pow(2, 15);
 
 			// The chart row height is a percentage of panel2's height. For example, 600 px at 20 %
 			// gives 120 px. This needs at least one row style.
-			int iRowper = (int)(this.panel2.Height * (this.panelChart.RowStyles[0].Height / 100));
+			int iRowper = (int)(this.panel2.ClientSize.Height * (this.panelChart.RowStyles[0].Height / 100));
 			this.lc_Acceleration.Size = new Size(int.MaxValue, iRowper);
 			this.lc_AngleVeloctiy.Size = new Size(int.MaxValue, iRowper);
 			this.lc_Angle.Size = new Size(int.MaxValue, iRowper);

@@ -16,9 +16,9 @@ namespace IMUsimulator
 
         public VelocitymonitorForm(MainForm _main) : base(_main)
         {
-            this.lblX = AddValueLabel(Resources.Chart_Xaxis, 10, 0);
-            this.lblY = AddValueLabel(Resources.Chart_Yaxis, 10, 1);
-            this.lblZ = AddValueLabel(Resources.Chart_Zaxis, 10, 2);
+            this.lblX = AddValueLabel(this, Resources.Chart_Xaxis, 10, 0);
+            this.lblY = AddValueLabel(this, Resources.Chart_Yaxis, 10, 1);
+            this.lblZ = AddValueLabel(this, Resources.Chart_Zaxis, 10, 2);
             this.Text = Resources.Velocity_Title;
             this.ClientSize = new Size(270, 100);
         }
@@ -32,15 +32,15 @@ namespace IMUsimulator
         protected override void ShowIMUData()
         {
             double scale = 1;
-            string unit = " m/s";
+            string format = "0.000 m/s";
             if (Settings.Default.VelocityLSB)
             {
                 scale = 1000;
-                unit = " mm/s";
+                format = "0 mm/s";
             }
-            this.lblX.Text = (IMUDef.IMUData.dirvel.X * scale).ToString("0.000") + unit;
-            this.lblY.Text = (IMUDef.IMUData.dirvel.Y * scale).ToString("0.000") + unit;
-            this.lblZ.Text = (IMUDef.IMUData.dirvel.Z * scale).ToString("0.000") + unit;
+            this.lblX.Text = (IMUDef.IMUData.dirvel.X * scale).ToString(format);
+            this.lblY.Text = (IMUDef.IMUData.dirvel.Y * scale).ToString(format);
+            this.lblZ.Text = (IMUDef.IMUData.dirvel.Z * scale).ToString(format);
         }
     }
 }

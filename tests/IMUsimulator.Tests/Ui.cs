@@ -37,13 +37,16 @@ namespace IMUsimulator.Tests
             return o.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, args);
         }
 
-        /// <summary>Answers every message box with the given button and records its heading.</summary>
+        private static List<string> answering;
+
+        /// <summary>Answers every message box with the given button and records its heading, until the next call.</summary>
         public static List<string> Answer(DialogResult answer)
         {
-            List<string> seen = new List<string>();
+            List<string> seen = answering = new List<string>();
             System.Windows.Forms.Timer t = new System.Windows.Forms.Timer { Interval = 50 };
             t.Tick += delegate
             {
+                if (seen != answering) { t.Stop(); return; }
                 foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
                 {
                     if (f.GetType().Name == "MessageBoxForm" && f.Visible)
@@ -55,6 +58,20 @@ namespace IMUsimulator.Tests
             };
             t.Start();
             return seen;
+        }
+
+        /// <summary>Runs the action once on the first open form of type T, e.g. inside its ShowDialog.</summary>
+        public static void OnForm<T>(Action<T> action) where T : Form
+        {
+            System.Windows.Forms.Timer t = new System.Windows.Forms.Timer { Interval = 50 };
+            t.Tick += delegate
+            {
+                T f = Application.OpenForms.OfType<T>().FirstOrDefault(x => x.Visible);
+                if (f == null) return;
+                t.Stop();
+                action(f);
+            };
+            t.Start();
         }
 
         /// <summary>Starts the main window as Program does, on the given port.</summary>
