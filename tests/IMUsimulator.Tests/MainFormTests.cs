@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 using IMUsimulator.Properties;
 using Xunit;
@@ -69,6 +70,23 @@ namespace IMUsimulator.Tests
                 Assert.Equal(45, status.Height);
             }
             finally { main.Close(); }
+        }
+
+        [Fact]
+        public void HelpVersionAndExitMenus()
+        {
+            MainForm main = Ui.StartMain("none");
+            var boxes = Ui.Answer(DialogResult.OK);
+            Ui.Click(main, main.menuMain, "Help_PDF");
+            Assert.Equal(new[] { "Help" }, boxes);
+
+            string about = null;
+            Ui.OnForm<AboutBox>(f => { about = Ui.All(f).OfType<Label>().First().Text; f.Close(); });
+            Ui.Click(main, main.menuMain, "Version");
+            Assert.Equal("IMUsimulator", about);
+
+            Ui.Click(main, main.menuMain, "Exit");
+            Assert.True(main.IsDisposed);
         }
     }
 }

@@ -60,18 +60,36 @@ namespace IMUsimulator.Tests
             return seen;
         }
 
-        /// <summary>Runs the action once on the first open form of type T, e.g. inside its ShowDialog.</summary>
+        /// <summary>Runs the action once on the next new form of type T, e.g. inside its ShowDialog.</summary>
         public static void OnForm<T>(Action<T> action) where T : Form
         {
+            Form[] before = Application.OpenForms.Cast<Form>().ToArray();
             System.Windows.Forms.Timer t = new System.Windows.Forms.Timer { Interval = 50 };
             t.Tick += delegate
             {
-                T f = Application.OpenForms.OfType<T>().FirstOrDefault(x => x.Visible);
+                T f = Application.OpenForms.OfType<T>().FirstOrDefault(x => x.Visible && !before.Contains(x));
                 if (f == null) return;
                 t.Stop();
                 action(f);
             };
             t.Start();
+        }
+
+        public static IEnumerable<Control> All(Control c)
+        {
+            foreach (Control x in c.Controls)
+            {
+                yield return x;
+                foreach (Control y in All(x)) yield return y;
+            }
+        }
+
+        /// <summary>The grid cells of the first sheet of the newest spreadsheet window, as shown.</summary>
+        public static string Cell(int row, int col)
+        {
+            Form f = Application.OpenForms.Cast<Form>().Last(x => x.Text.EndsWith("Workbook Designer"));
+            DataGridView grid = All(f).OfType<DataGridView>().First();
+            return grid[col, row].FormattedValue as string;
         }
 
         /// <summary>Starts the main window as Program does, on the given port.</summary>
@@ -110,8 +128,8 @@ namespace IMUsimulator.Tests
         {
             foreach (ToolStripItem i in items)
             {
-                if (i.Text == caption) return i;
                 ToolStripDropDownItem d = i as ToolStripDropDownItem;
+                if ((d == null || !d.HasDropDownItems) && i.Text == caption) return i;
                 ToolStripItem inner = d != null ? Find(d.DropDownItems, caption) : null;
                 if (inner != null) return inner;
             }
@@ -153,6 +171,16 @@ namespace IMUsimulator.Tests
             for (int i = 1; i <= len; i++) frame[i] = (byte)port.ReadByte();
             port.ReadByte();
             return frame;
+        }
+
+        /// <summary>Answers the program's version request from another thread, as the device does.</summary>
+        public System.Threading.Tasks.Task AnswerVersion()
+        {
+            return System.Threading.Tasks.Task.Run(() =>
+            {
+                while (ReadCommand()[0] != 0x03) { }
+                Send(0x83, System.Text.Encoding.ASCII.GetBytes("TEST 1.0"));
+            });
         }
 
         public void Dispose()
