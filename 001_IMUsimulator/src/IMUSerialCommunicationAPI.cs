@@ -10,7 +10,7 @@ using IMUsimulator.Properties;
 namespace IMUsimulator
 {
     /// <summary>
-    /// IMUとのシリアル通信 (shared/protocol.md). A reader thread of its own parses the frames,
+    /// IMUとのシリアル通信 (the IMU's serial protocol). A reader thread of its own parses the frames,
     /// queues the data samples and posts WM_IMUDATARECEIVE to IMUDef.wHnd for each one.
     /// </summary>
     public class IMUSerialCommunicationAPI

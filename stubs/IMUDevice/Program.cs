@@ -1,4 +1,4 @@
-// Stand-in for the IMU device, written for this project. It speaks shared/protocol.md on the serial
+// Stand-in for the IMU device, written for this project. It speaks the IMU's serial protocol on the serial
 // port given as its argument and computes every sample from a small motion model.
 using System;
 using System.Diagnostics;
