@@ -144,13 +144,14 @@ namespace IMUsimulator
         }
     }
 
-    public class Acceleration
+    // X, Y, Z の3軸の値
+    public class AxisData
     {
         public double XAxis;
         public double YAxis;
         public double ZAxis;
 
-        public Acceleration(double _x, double _y, double _z)
+        public AxisData(double _x, double _y, double _z)
         {
             XAxis = _x;
             YAxis = _y;
@@ -158,18 +159,14 @@ namespace IMUsimulator
         }
     }
 
-    public class AxisAngleVelocity
+    public class Acceleration : AxisData
     {
-        public double XAxis;
-        public double YAxis;
-        public double ZAxis;
+        public Acceleration(double _x, double _y, double _z) : base(_x, _y, _z) { }
+    }
 
-        public AxisAngleVelocity(double _x, double _y, double _z)
-        {
-            XAxis = _x;
-            YAxis = _y;
-            ZAxis = _z;
-        }
+    public class AxisAngleVelocity : AxisData
+    {
+        public AxisAngleVelocity(double _x, double _y, double _z) : base(_x, _y, _z) { }
     }
 
     public class Angle
@@ -186,32 +183,14 @@ namespace IMUsimulator
         }
     }
 
-    public class DirectionVelocity
+    public class DirectionVelocity : AxisData
     {
-        public double XAxis;
-        public double YAxis;
-        public double ZAxis;
-
-        public DirectionVelocity(double _x, double _y, double _z)
-        {
-            XAxis = _x;
-            YAxis = _y;
-            ZAxis = _z;
-        }
+        public DirectionVelocity(double _x, double _y, double _z) : base(_x, _y, _z) { }
     }
 
-    public class DirectionPosition
+    public class DirectionPosition : AxisData
     {
-        public double XAxis;
-        public double YAxis;
-        public double ZAxis;
-
-        public DirectionPosition(double _x, double _y, double _z)
-        {
-            XAxis = _x;
-            YAxis = _y;
-            ZAxis = _z;
-        }
+        public DirectionPosition(double _x, double _y, double _z) : base(_x, _y, _z) { }
     }
 
     public class GPS
