@@ -148,7 +148,7 @@ namespace IMUsimulator
             // again at the next start.
             if (Settings.Default.KMLFilePath.Length == 0)
             {
-                string path = Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "\\IMU Simulator GPS";
+                string path = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "IMU Simulator GPS");
                 if (!System.IO.Directory.Exists(path))
                 {
                     di = System.IO.Directory.CreateDirectory(path);
