@@ -5,6 +5,8 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Globalization;
 using System.IO;
+using System.Linq;
+using System.Text.RegularExpressions;
 
 namespace SpreadsheetGear {
 	public enum HAlign { General, Center }
@@ -60,13 +62,15 @@ namespace SpreadsheetGear {
 	public static class Factory {
 		// Reads a comma-separated text file, the only format this stand-in reads, into one sheet
 		// named after the file: one line a row from A1, invariant-culture numbers as double, the
-		// rest as strings, empty fields left empty. Quotes are not interpreted.
+		// rest as strings, empty fields left empty. A field in double quotes may hold commas, and a
+		// doubled quote in it stands for one quote; the quotes are not part of the value.
 		public static IWorkbook GetWorkbook(string filename) {
 			string[] lines = File.ReadAllLines(filename);
 			Workbook book = new Workbook(Path.GetFileName(filename));
 			book.Active.Name = Path.GetFileNameWithoutExtension(filename);
 			for(int r = 0; r < lines.Length; r++) {
-				string[] fields = lines[r].Split(',');
+				string[] fields = Regex.Matches(lines[r], "(?<=^|,)(?:\"((?:[^\"]|\"\")*)\"|[^,]*)").Cast<Match>()
+					.Select(m => m.Groups[1].Success ? m.Groups[1].Value.Replace("\"\"", "\"") : m.Value).ToArray();
 				for(int c = 0; c < fields.Length; c++) {
 					double d;
 					if(fields[c].Length > 0)

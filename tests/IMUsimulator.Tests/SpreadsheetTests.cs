@@ -52,7 +52,7 @@ namespace IMUsimulator.Tests
         public void LogOpenShowsTheChosenFile()
         {
             string csv = Path.Combine(Path.GetTempPath(), "imu-log-test.csv");
-            File.WriteAllText(csv, "No,Roll\n1,12.5\n");
+            File.WriteAllText(csv, "No,Roll\n1,12.5,\"-2,5\"\n");
             MainForm main = Ui.StartMain("none");
             try
             {
@@ -62,6 +62,7 @@ namespace IMUsimulator.Tests
                 Ui.Pump(300);
                 Assert.Equal("Roll", Ui.Cell(0, 1));
                 Assert.Equal("12.5", Ui.Cell(1, 1));
+                Assert.Equal("-2,5", Ui.Cell(1, 2));
             }
             finally
             {
