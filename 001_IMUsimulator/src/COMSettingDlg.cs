@@ -120,6 +120,12 @@ namespace IMUsimulator
 				{
 					components.Dispose();
 				}
+				bmpAngleVel.Dispose();
+				bmpAccel.Dispose();
+				bmpAngle.Dispose();
+				bmpDirPos.Dispose();
+				DefFont.Dispose();
+				EditFont.Dispose();
 			}
 			base.Dispose( disposing );
 		}
@@ -876,8 +882,8 @@ namespace IMUsimulator
 				// file.
 				IMUDef.ProtocolType = (Protocol)nRes;
 				// A CultureInfo prints as its name, such as "ja-JP", which is the form compared at
-				// load.
-				Properties.Settings.Default.SelectLanguage = this.cmbLang.SelectedItem.ToString();
+				// load. With no item selected, the stored language stays.
+				if (this.cmbLang.SelectedItem != null) Properties.Settings.Default.SelectLanguage = this.cmbLang.SelectedItem.ToString();
 				// 0 means clockwise and 1 means counter-clockwise. Load treats any nonzero value
 				// as counter-clockwise.
 				if (rdoCW.Checked == true) Properties.Settings.Default.Roll = 0;

@@ -33,7 +33,7 @@ namespace IMUsimulator
                 | ControlStyles.OptimizedDoubleBuffer | ControlStyles.ResizeRedraw | ControlStyles.Opaque, true);
         }
 
-        // 長時間表示の Size(int.MaxValue, h) を MaxWidth に収める。Mono(X11/cairo) は幅 32767 前後で
+        // 長時間表示の幅 32768 を MaxWidth に収める。Mono(X11/cairo) は幅 32767 前後で
         // 描画できなくなるため。点の間隔とツールチップはどちらも Width から計算されるので整合する。
         private const int MaxWidth = 32700;
 

@@ -143,20 +143,22 @@ namespace IMUsimulator
 
             // KML保存ディレクトリの存在確認
             System.IO.DirectoryInfo di;
-            // The folder is created and stored only when the setting is empty and the folder does
-            // not exist. If the folder already exists, the setting stays empty and this check runs
-            // again at the next start.
+            // When the setting is empty, the folder is created if it does not exist, and stored.
             if (Settings.Default.KMLFilePath.Length == 0)
             {
                 string path = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "IMU Simulator GPS");
                 if (!System.IO.Directory.Exists(path))
                 {
                     di = System.IO.Directory.CreateDirectory(path);
-                    if (di.Exists == true)
-                    {
-                        Settings.Default.KMLFilePath = path;
-                        Settings.Default.Save();
-                    }
+                }
+                else
+                {
+                    di = new System.IO.DirectoryInfo(path);
+                }
+                if (di.Exists == true)
+                {
+                    Settings.Default.KMLFilePath = path;
+                    Settings.Default.Save();
                 }
             }
 
@@ -580,9 +582,7 @@ namespace IMUsimulator
             byte velocityflg;
             byte modeflg;
 
-            // The velocity monitor flag is left out here. With only the velocity view running, the
-            // status bar is cleared every tick.
-            if ((IMUDef.Is2DMonitor == true) || (IMUDef.Is3DMonitor == true) || (IMUDef.IsGraph == true))
+            if ((IMUDef.Is2DMonitor == true) || (IMUDef.Is3DMonitor == true) || (IMUDef.IsGraph == true) || (IMUDef.IsVelocity == true))
             {
                 // When this returns false, neither branch runs, so the labels keep whatever they
                 // showed last.
@@ -592,7 +592,7 @@ namespace IMUsimulator
                     status4bytes = IMUDef.IMUData.Comm.Status;
 
                     // Status抽出
-                    errflg = (byte)(status4bytes >> 15);
+                    errflg = (byte)((status4bytes >> 15) & 0x01);
                     // The status word is split by bit position: bit 15 Err, 14 Mark, 13 Init, 12
                     // PPS, 11 DATA, 10 GPS, 9 DirFix, 8 DirReset, bits 7-6 Posit, 5 DirEnable, 4
                     // Velocity, bits 3-0 Mode. For example, 0x8083 gives Err 1, Posit 2 (DGPS) and
@@ -851,12 +851,14 @@ namespace IMUsimulator
                 else
                 {
                     this.menuMain.Tools["a_Reset"].SharedProps.Visible = true;
+                    this.menuMain.Tools["p_Reset"].SharedProps.Visible = true;
                 }
                 this.menuMain.Tools["OffsetCancel"].SharedProps.Visible = true;
             }
             else
             {
                 this.menuMain.Tools["a_Reset"].SharedProps.Visible = false;
+                this.menuMain.Tools["p_Reset"].SharedProps.Visible = false;
                 this.menuMain.Tools["OffsetCancel"].SharedProps.Visible = false;
             }
         }

@@ -749,12 +749,13 @@ namespace IMUsimulator {
 			if(IMUDef.IsGraph) {
 				if(DialogResult.Yes == MessageBox.Show(Properties.Resources.Chart_MonStopMSG01_M, Properties.Resources.Chart_MonStopMSG01_H, MessageBoxButtons.YesNo, MessageBoxIcon.Question)) {
 					this.menuStop_Click();
-					this.ChartThread.Abort();
 				} else {
 					e.Cancel = true;
 					return;
 				}
 			}
+			// The drawing thread ends with the form, also when the graph was stopped before.
+			this.ChartThread.Abort();
 
 			// Detaching from MainForm's events stops it calling into this form after it closes.
 			this.main.runbtnClick -= new MainForm.RunButton_Click(this._main_runbtnClick);
@@ -1314,6 +1315,7 @@ namespace IMUsimulator {
 					TempWorkSheet.WindowInfo.FreezePanes = true;
 				}
 			} catch(System.Exception ex) {
+				Frm.Close();
 				this.Cursor = Cursors.Default;
 				string msg = Properties.Resources.Chaer_ErrCnt01;
 				msg += ex.Message;
@@ -1696,9 +1698,9 @@ namespace IMUsimulator {
 			// The chart row height is a percentage of panel2's height. For example, 600 px at 20 %
 			// gives 120 px. This needs at least one row style.
 			int iRowper = (int)(this.panel2.ClientSize.Height * (this.panelChart.RowStyles[0].Height / 100));
-			this.lc_Acceleration.Size = new Size(int.MaxValue, iRowper);
-			this.lc_AngleVeloctiy.Size = new Size(int.MaxValue, iRowper);
-			this.lc_Angle.Size = new Size(int.MaxValue, iRowper);
+			this.lc_Acceleration.Size = new Size(this.panelChart.Width, iRowper);
+			this.lc_AngleVeloctiy.Size = new Size(this.panelChart.Width, iRowper);
+			this.lc_Angle.Size = new Size(this.panelChart.Width, iRowper);
 
 			// The long-time view uses LongLogCount points instead of the combo value.
 			this.XScaleChanged(LongLogCount);
@@ -1997,46 +1999,57 @@ namespace IMUsimulator {
 					return false;
 			}
 			_path += "\\IMUGPSData.kml";
-			XmlWriter w = XmlWriter.Create(_path, set);
-			w.WriteStartElement("kml", "http://earth.google.com/kml/2.2");
-			w.WriteStartElement("Document");
-			w.WriteStartElement("Placemark");
-			w.WriteStartElement("Style");
-			w.WriteStartElement("LineStyle");
-			w.WriteStartElement("color");
-			w.WriteValue("FF00FF7F");
-			w.WriteEndElement();
-			w.WriteStartElement("width");
-			w.WriteValue(3);
-			w.WriteEndElement();
-			w.WriteEndElement();
-			w.WriteEndElement();
-			w.WriteStartElement("LineString");
-			w.WriteStartElement("coordinates");
-			w.WriteValue(System.Environment.NewLine);
+			XmlWriter w = null;
+			try {
+				w = XmlWriter.Create(_path, set);
+				w.WriteStartElement("kml", "http://earth.google.com/kml/2.2");
+				w.WriteStartElement("Document");
+				w.WriteStartElement("Placemark");
+				w.WriteStartElement("Style");
+				w.WriteStartElement("LineStyle");
+				w.WriteStartElement("color");
+				w.WriteValue("FF00FF7F");
+				w.WriteEndElement();
+				w.WriteStartElement("width");
+				w.WriteValue(3);
+				w.WriteEndElement();
+				w.WriteEndElement();
+				w.WriteEndElement();
+				w.WriteStartElement("LineString");
+				w.WriteStartElement("coordinates");
+				w.WriteValue(System.Environment.NewLine);
 
-			uint BaseTime = 0;
-			for(int i = 0; i < IMUDef.LogGPS.Count; i++) {
-				GPS Gps = IMUDef.LogGPS[i];
-				// A point is written only when the GPS time changes, so repeated samples of one
-				// fix become a single coordinate. BaseTime starts at 0, so leading entries whose
-				// Time is 0 are not written.
-				if(BaseTime != Gps.Time) {
-					// KML coordinates are longitude first, then latitude.
-					w.WriteValue(Gps.Longitude);
-					w.WriteValue(",");
-					w.WriteValue(Gps.Latitude);
-					w.WriteValue(",");
-					w.WriteValue(System.Environment.NewLine);
-					BaseTime = Gps.Time;
+				uint BaseTime = 0;
+				for(int i = 0; i < IMUDef.LogGPS.Count; i++) {
+					GPS Gps = IMUDef.LogGPS[i];
+					// A point is written only when the GPS time changes, so repeated samples of one
+					// fix become a single coordinate. BaseTime starts at 0, so leading entries whose
+					// Time is 0 are not written.
+					if(BaseTime != Gps.Time) {
+						// KML coordinates are longitude first, then latitude.
+						w.WriteValue(Gps.Longitude);
+						w.WriteValue(",");
+						w.WriteValue(Gps.Latitude);
+						w.WriteValue(",");
+						w.WriteValue(System.Environment.NewLine);
+						BaseTime = Gps.Time;
+					}
 				}
-			}
 
-			w.WriteEndElement();
-			w.WriteEndElement();
-			w.WriteEndElement();
-			w.WriteEndElement();
-			w.Close();
+				w.WriteEndElement();
+				w.WriteEndElement();
+				w.WriteEndElement();
+				w.WriteEndElement();
+				w.Close();
+			} catch(IOException) {
+				// A write error shows as a failed export, and finally releases the file.
+				return false;
+			} catch(UnauthorizedAccessException) {
+				return false;
+			} finally {
+				if(w != null)
+					w.Close();
+			}
 
 			return true;
 		}

@@ -42,8 +42,8 @@ namespace IMUsimulator
             // Rotating by -90 degrees makes the text read bottom-to-top, starting at the
             // translated origin.
             pe.Graphics.RotateTransform(-90);
-            Font ButtonFont = new Font("Arial", 11, FontStyle.Bold);
-            pe.Graphics.DrawString(Title, ButtonFont, Brushes.White,0,0);
+            using (Font ButtonFont = new Font("Arial", 11, FontStyle.Bold))
+                pe.Graphics.DrawString(Title, ButtonFont, Brushes.White,0,0);
 
             // The base paint runs after the caption is drawn.
             base.OnPaint(pe);

@@ -41,6 +41,28 @@ namespace IMUsimulator.Tests
         }
 
         [Fact]
+        public void SaveKeepsAStoredLanguageThatIsNotListed()
+        {
+            Settings.Default.COMPort = DeviceEnd.ProgramPort;
+            Settings.Default.SelectLanguage = "fr-FR";
+            COMSettingDlg dlg = new COMSettingDlg();
+            dlg.Show();
+            try
+            {
+                Ui.Answer(DialogResult.Yes);
+                Ui.Call(dlg, "btnSave_Click", dlg, EventArgs.Empty);
+                Assert.Equal(DialogResult.Yes, dlg.DialogResult);
+                Assert.Equal("fr-FR", Settings.Default.SelectLanguage);
+            }
+            finally
+            {
+                Settings.Default.SelectLanguage = "en-US";
+                Settings.Default.Save();
+                dlg.Close();
+            }
+        }
+
+        [Fact]
         public void SavedRaw200ReopensThePortAndDisablesTheVelocityMonitor()
         {
             using (DeviceEnd device = new DeviceEnd())
