@@ -20,15 +20,15 @@ internal class AssemblyRef
     /// </summary>
     public const string BaseResourceName = "Infragistics.Win.UltraWinGrid.strings";
 
-    private const string AssemblyPrefix = "Pelvalio";
+    private const string AssemblyPrefix = "Infragistics";
 
     /// <summary>
     /// Full assembly-qualified name, so the version, culture and key token must match the deployed
     /// design assembly exactly or loading it by name fails.
     /// </summary>
-    public const string Design = "Pelvalio.Win.UltraWinGrid.v6.3.Design, Version=6.3.20063.1083, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb";
+    public const string Design = "Infragistics.Win.UltraWinGrid.v6.3.Design, Version=6.3.20063.1083, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb";
 
-    public const string FormulaBuilderDesign = "Pelvalio.Win.UltraWinCalcManager.v6.3.FormulaBuilder" + ", Version=6.3.20063.1083, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb";
+    public const string FormulaBuilderDesign = "Infragistics.Win.UltraWinCalcManager.v6.3.FormulaBuilder" + ", Version=6.3.20063.1083, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb";
 
     /// <summary>
     /// Built from the same text as AssemblyName; changing only one makes them differ.
