@@ -427,7 +427,7 @@ namespace IMUsimulator
             // The dialog writes to Settings itself. The old protocol and port are captured first
             // so that changes can be detected after it closes.
             Protocol olddatamode = IMUDef.ProtocolType;
-            string oldMode = Settings.Default.COMPort;
+            string oldComPort = Settings.Default.COMPort;
 		    // Settings are applied only when the dialog returns Yes.
 		    if (COMDlg.ShowDialog() == DialogResult.Yes)
 			{
@@ -440,7 +440,7 @@ namespace IMUsimulator
 
                 // シリアルポート開閉
 				//　COMポート
-                if (oldMode != Settings.Default.COMPort)
+                if (oldComPort != Settings.Default.COMPort)
 				{
                     //モニタ実行中の場合、停止
                     if (IMUDef.Is2DMonitor || IMUDef.Is3DMonitor || IMUDef.IsGraph || IMUDef.IsVelocity)
@@ -512,8 +512,8 @@ namespace IMUsimulator
 		// バージョンメニュー 
 		private void menuVersion_Click()
 		{
-			AboutBox _Abnout = new AboutBox();
-			_Abnout.ShowDialog();
+			AboutBox aboutBox = new AboutBox();
+			aboutBox.ShowDialog();
 		}
 
 		// 終了メニュークリック
@@ -555,9 +555,9 @@ namespace IMUsimulator
 			// thrown.
 			try
 			{
-				string ExeFileName = Application.StartupPath;
-				ExeFileName += "\\IMUsimulatorforMotioncoderGPS.pdf";
-				System.Diagnostics.Process.Start(ExeFileName);
+				string PdfFileName = Application.StartupPath;
+				PdfFileName += "\\IMUsimulatorforMotioncoderGPS.pdf";
+				System.Diagnostics.Process.Start(PdfFileName);
 			}
 			catch (Exception ex)
 			{
@@ -953,7 +953,7 @@ namespace IMUsimulator
         private void VelocityMonitorEnabled()
         {
             //　IMU選択
-            if (Settings.Default.ProductType != 2)
+            if ((Protocol)Settings.Default.ProductType != Protocol.RAW200)
             {
                 //Velocityボタン許可
                 this.menuMain.Tools["VelocityMonitor"].SharedProps.Enabled = true;
@@ -1503,7 +1503,7 @@ namespace IMUsimulator
             this._MainForm_Toolbars_Dock_Area_Left.AccessibleName = null;
             this._MainForm_Toolbars_Dock_Area_Left.AccessibleRole = System.Windows.Forms.AccessibleRole.Grouping;
             resources.ApplyResources(this._MainForm_Toolbars_Dock_Area_Left, "_MainForm_Toolbars_Dock_Area_Left");
-            this._MainForm_Toolbars_Dock_Area_Left.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(158)))), ((int)(((byte)(190)))), ((int)(((byte)(245)))));
+            this._MainForm_Toolbars_Dock_Area_Left.BackColor = System.Drawing.Color.FromArgb(158, 190, 245);
             this._MainForm_Toolbars_Dock_Area_Left.BackgroundImage = null;
             this._MainForm_Toolbars_Dock_Area_Left.DockedPosition = Infragistics.Win.UltraWinToolbars.DockedPosition.Left;
             this._MainForm_Toolbars_Dock_Area_Left.ForeColor = System.Drawing.SystemColors.ControlText;
@@ -1584,7 +1584,7 @@ namespace IMUsimulator
             viewGraphtool.SharedProps.AppearancesSmall.Appearance = appearance3;
             viewGraphtool.SharedProps.Caption = resources.GetString("resource.Caption5");
             viewGraphtool.SharedProps.DisplayStyle = Infragistics.Win.UltraWinToolbars.ToolDisplayStyle.ImageAndText;
-            appearance10.Image = ((object)(resources.GetObject("appearance10.Image")));
+            appearance10.Image = resources.GetObject("appearance10.Image");
             resources.ApplyResources(appearance10, "appearance10");
             comConfigtool.SharedProps.AppearancesSmall.Appearance = appearance10;
             comConfigtool.SharedProps.Caption = resources.GetString("resource.Caption6");
@@ -1619,19 +1619,19 @@ namespace IMUsimulator
             dataSavetool.SharedProps.AppearancesSmall.Appearance = appearance4;
             dataSavetool.SharedProps.Caption = resources.GetString("resource.Caption18");
             dataSavetool.SharedProps.DisplayStyle = Infragistics.Win.UltraWinToolbars.ToolDisplayStyle.ImageAndText;
-            appearance5.Image = ((object)(resources.GetObject("appearance5.Image")));
+            appearance5.Image = resources.GetObject("appearance5.Image");
             resources.ApplyResources(appearance5, "appearance5");
             a_Resettool.SharedProps.AppearancesSmall.Appearance = appearance5;
             a_Resettool.SharedProps.Caption = resources.GetString("resource.Caption19");
             a_Resettool.SharedProps.DisplayStyle = Infragistics.Win.UltraWinToolbars.ToolDisplayStyle.ImageAndText;
             a_Resettool.SharedProps.Visible = false;
-            appearance6.Image = ((object)(resources.GetObject("appearance6.Image")));
+            appearance6.Image = resources.GetObject("appearance6.Image");
             resources.ApplyResources(appearance6, "appearance6");
             p_Resettool.SharedProps.AppearancesSmall.Appearance = appearance6;
             p_Resettool.SharedProps.Caption = resources.GetString("resource.Caption20");
             p_Resettool.SharedProps.DisplayStyle = Infragistics.Win.UltraWinToolbars.ToolDisplayStyle.ImageAndText;
             p_Resettool.SharedProps.Visible = false;
-            appearance7.Image = ((object)(resources.GetObject("appearance7.Image")));
+            appearance7.Image = resources.GetObject("appearance7.Image");
             resources.ApplyResources(appearance7, "appearance7");
             velocitytool.SharedProps.AppearancesSmall.Appearance = appearance7;
             velocitytool.SharedProps.Caption = resources.GetString("resource.Caption21");
@@ -1696,7 +1696,7 @@ namespace IMUsimulator
             this._MainForm_Toolbars_Dock_Area_Right.AccessibleName = null;
             this._MainForm_Toolbars_Dock_Area_Right.AccessibleRole = System.Windows.Forms.AccessibleRole.Grouping;
             resources.ApplyResources(this._MainForm_Toolbars_Dock_Area_Right, "_MainForm_Toolbars_Dock_Area_Right");
-            this._MainForm_Toolbars_Dock_Area_Right.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(158)))), ((int)(((byte)(190)))), ((int)(((byte)(245)))));
+            this._MainForm_Toolbars_Dock_Area_Right.BackColor = System.Drawing.Color.FromArgb(158, 190, 245);
             this._MainForm_Toolbars_Dock_Area_Right.BackgroundImage = null;
             this._MainForm_Toolbars_Dock_Area_Right.DockedPosition = Infragistics.Win.UltraWinToolbars.DockedPosition.Right;
             this._MainForm_Toolbars_Dock_Area_Right.ForeColor = System.Drawing.SystemColors.ControlText;
@@ -1709,7 +1709,7 @@ namespace IMUsimulator
             this._MainForm_Toolbars_Dock_Area_Top.AccessibleName = null;
             this._MainForm_Toolbars_Dock_Area_Top.AccessibleRole = System.Windows.Forms.AccessibleRole.Grouping;
             resources.ApplyResources(this._MainForm_Toolbars_Dock_Area_Top, "_MainForm_Toolbars_Dock_Area_Top");
-            this._MainForm_Toolbars_Dock_Area_Top.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(158)))), ((int)(((byte)(190)))), ((int)(((byte)(245)))));
+            this._MainForm_Toolbars_Dock_Area_Top.BackColor = System.Drawing.Color.FromArgb(158, 190, 245);
             this._MainForm_Toolbars_Dock_Area_Top.BackgroundImage = null;
             this._MainForm_Toolbars_Dock_Area_Top.DockedPosition = Infragistics.Win.UltraWinToolbars.DockedPosition.Top;
             this._MainForm_Toolbars_Dock_Area_Top.ForeColor = System.Drawing.SystemColors.ControlText;
@@ -1722,7 +1722,7 @@ namespace IMUsimulator
             this._MainForm_Toolbars_Dock_Area_Bottom.AccessibleName = null;
             this._MainForm_Toolbars_Dock_Area_Bottom.AccessibleRole = System.Windows.Forms.AccessibleRole.Grouping;
             resources.ApplyResources(this._MainForm_Toolbars_Dock_Area_Bottom, "_MainForm_Toolbars_Dock_Area_Bottom");
-            this._MainForm_Toolbars_Dock_Area_Bottom.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(158)))), ((int)(((byte)(190)))), ((int)(((byte)(245)))));
+            this._MainForm_Toolbars_Dock_Area_Bottom.BackColor = System.Drawing.Color.FromArgb(158, 190, 245);
             this._MainForm_Toolbars_Dock_Area_Bottom.BackgroundImage = null;
             this._MainForm_Toolbars_Dock_Area_Bottom.DockedPosition = Infragistics.Win.UltraWinToolbars.DockedPosition.Bottom;
             this._MainForm_Toolbars_Dock_Area_Bottom.ForeColor = System.Drawing.SystemColors.ControlText;
