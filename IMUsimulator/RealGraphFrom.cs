@@ -295,7 +295,7 @@ namespace IMUsimulator {
 			this._RealGraphFrom_Toolbars_Dock_Area_Left.AccessibleName = null;
 			this._RealGraphFrom_Toolbars_Dock_Area_Left.AccessibleRole = System.Windows.Forms.AccessibleRole.Grouping;
 			resources.ApplyResources(this._RealGraphFrom_Toolbars_Dock_Area_Left, "_RealGraphFrom_Toolbars_Dock_Area_Left");
-			this._RealGraphFrom_Toolbars_Dock_Area_Left.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(158)))), ((int)(((byte)(190)))), ((int)(((byte)(245)))));
+			this._RealGraphFrom_Toolbars_Dock_Area_Left.BackColor = System.Drawing.Color.FromArgb(158, 190, 245);
 			this._RealGraphFrom_Toolbars_Dock_Area_Left.BackgroundImage = null;
 			this._RealGraphFrom_Toolbars_Dock_Area_Left.DockedPosition = Infragistics.Win.UltraWinToolbars.DockedPosition.Left;
 			this._RealGraphFrom_Toolbars_Dock_Area_Left.ForeColor = System.Drawing.SystemColors.ControlText;
@@ -436,7 +436,7 @@ namespace IMUsimulator {
 			this._RealGraphFrom_Toolbars_Dock_Area_Right.AccessibleName = null;
 			this._RealGraphFrom_Toolbars_Dock_Area_Right.AccessibleRole = System.Windows.Forms.AccessibleRole.Grouping;
 			resources.ApplyResources(this._RealGraphFrom_Toolbars_Dock_Area_Right, "_RealGraphFrom_Toolbars_Dock_Area_Right");
-			this._RealGraphFrom_Toolbars_Dock_Area_Right.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(158)))), ((int)(((byte)(190)))), ((int)(((byte)(245)))));
+			this._RealGraphFrom_Toolbars_Dock_Area_Right.BackColor = System.Drawing.Color.FromArgb(158, 190, 245);
 			this._RealGraphFrom_Toolbars_Dock_Area_Right.BackgroundImage = null;
 			this._RealGraphFrom_Toolbars_Dock_Area_Right.DockedPosition = Infragistics.Win.UltraWinToolbars.DockedPosition.Right;
 			this._RealGraphFrom_Toolbars_Dock_Area_Right.ForeColor = System.Drawing.SystemColors.ControlText;
@@ -450,7 +450,7 @@ namespace IMUsimulator {
 			this._RealGraphFrom_Toolbars_Dock_Area_Top.AccessibleName = null;
 			this._RealGraphFrom_Toolbars_Dock_Area_Top.AccessibleRole = System.Windows.Forms.AccessibleRole.Grouping;
 			resources.ApplyResources(this._RealGraphFrom_Toolbars_Dock_Area_Top, "_RealGraphFrom_Toolbars_Dock_Area_Top");
-			this._RealGraphFrom_Toolbars_Dock_Area_Top.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(158)))), ((int)(((byte)(190)))), ((int)(((byte)(245)))));
+			this._RealGraphFrom_Toolbars_Dock_Area_Top.BackColor = System.Drawing.Color.FromArgb(158, 190, 245);
 			this._RealGraphFrom_Toolbars_Dock_Area_Top.BackgroundImage = null;
 			this._RealGraphFrom_Toolbars_Dock_Area_Top.DockedPosition = Infragistics.Win.UltraWinToolbars.DockedPosition.Top;
 			this._RealGraphFrom_Toolbars_Dock_Area_Top.ForeColor = System.Drawing.SystemColors.ControlText;
@@ -464,7 +464,7 @@ namespace IMUsimulator {
 			this._RealGraphFrom_Toolbars_Dock_Area_Bottom.AccessibleName = null;
 			this._RealGraphFrom_Toolbars_Dock_Area_Bottom.AccessibleRole = System.Windows.Forms.AccessibleRole.Grouping;
 			resources.ApplyResources(this._RealGraphFrom_Toolbars_Dock_Area_Bottom, "_RealGraphFrom_Toolbars_Dock_Area_Bottom");
-			this._RealGraphFrom_Toolbars_Dock_Area_Bottom.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(158)))), ((int)(((byte)(190)))), ((int)(((byte)(245)))));
+			this._RealGraphFrom_Toolbars_Dock_Area_Bottom.BackColor = System.Drawing.Color.FromArgb(158, 190, 245);
 			this._RealGraphFrom_Toolbars_Dock_Area_Bottom.BackgroundImage = null;
 			this._RealGraphFrom_Toolbars_Dock_Area_Bottom.DockedPosition = Infragistics.Win.UltraWinToolbars.DockedPosition.Bottom;
 			this._RealGraphFrom_Toolbars_Dock_Area_Bottom.ForeColor = System.Drawing.SystemColors.ControlText;
@@ -824,10 +824,10 @@ namespace IMUsimulator {
 		/// <summary>
 		/// グラフボタン(StateButton)クリックイベント
 		/// </summary>
-		/// <param name="sender"></param>
-		private void menuView_CheckedChanged(UltraWinToolbars.ToolClickEventArgs sender) {
+		/// <param name="e"></param>
+		private void menuView_CheckedChanged(UltraWinToolbars.ToolClickEventArgs e) {
 			/// 有効となったグラフボタン(StateButton)
-			UltraWinToolbars.StateButtonTool b = (UltraWinToolbars.StateButtonTool)sender.Tool;
+			UltraWinToolbars.StateButtonTool b = (UltraWinToolbars.StateButtonTool)e.Tool;
 			/// 各STSボタンがON->OFF
 			bool bAcc = false;
 			bool bVelo = false;
@@ -978,19 +978,19 @@ namespace IMUsimulator {
 		/// = 301 matches point 30, which is shown as "600ms" because points are 20 ms apart.
 		/// </summary>
 		private void lc_MouseMoveTooltip(LineChart lc, int point_x) {
-			float MouseLogNo = 0;
-			float MoseLogX = 0;
+			float MouseLogWidth = 0;
+			float MouseLogX = 0;
 			double diff = 0;
 
 			// 1scaleの目盛幅
-			MouseLogNo = lc.Width / lc.XSacle;
+			MouseLogWidth = lc.Width / lc.XSacle;
 			// 2.(20msec / 100ms)目盛幅の誤差
-			diff = MouseLogNo / 5;
+			diff = MouseLogWidth / 5;
 
 			if(!IMUDef.IsGraph) {
 				for(int i = 0; i <= lc.XSacle; i++) {
 					// 左端からの幅と状態が右端であるか
-					if(MoseLogX >= point_x - diff && MoseLogX <= point_x + diff) {
+					if(MouseLogX >= point_x - diff && MouseLogX <= point_x + diff) {
 						// bk_point skips resetting the tooltip while the mouse stays on the same x
 						// position.
 						if(this.bk_point == point_x)
@@ -1001,7 +1001,7 @@ namespace IMUsimulator {
 						this.bk_point = point_x;
 						break;
 					} else 
-						MoseLogX += MouseLogNo;
+						MouseLogX += MouseLogWidth;
 				}
 			} else {
 				this.toolTip.Active = false;
@@ -1079,7 +1079,7 @@ namespace IMUsimulator {
 			// start does not begin logging.
 			if(IMUDef.IsGraph) {
 				/// ログ保存最大数設定
-				this.LogTimeLimit = (int)(this.scalecon.numLogTime.Value * 1000 / (decimal)IMUDef.GetScaleThreadTimer());
+				this.LogTimeLimit = (int)(this.scalecon.numLogTime.Value * 1000 / IMUDef.GetScaleThreadTimer());
 				IMUDef.Logsts = LogStatus.Start;
 				/// ログ保存最大数プログレスバー開始
 				this.scalecon.StartLogLeft(this.LogTimeLimit);
@@ -1663,14 +1663,14 @@ namespace IMUsimulator {
 		/// グラフ描画スレッド
 		/// </summary>
 		private void ChartDrawAll() {
-			delChartDrawAllthread steepData = new delChartDrawAllthread(this.ChartDraw);
+			delChartDrawAllthread chartDraw = new delChartDrawAllthread(this.ChartDraw);
 			try {
 				while(true) {
 					// Blocks while Chartevent is reset. While it is set, the loop calls ChartDraw
 					// on the UI thread about every millisecond. Any exception, including the
 					// ThreadAbortException from FormClosing, ends the thread here.
 					Chartevent.WaitOne();
-					this.Invoke(steepData);
+					this.Invoke(chartDraw);
 					Thread.Sleep(1);
 				}
 			} catch {
@@ -1969,15 +1969,13 @@ namespace IMUsimulator {
 								,Properties.Resources.Tuesdaｙ ,Properties.Resources.Wednesday
 								,Properties.Resources.Thursday ,Properties.Resources.Friday
 								,Properties.Resources.Saturday};
-			string strtime = _systime.Year.ToString() + "/"
+			return _systime.Year.ToString() + "/"
 							+ _systime.Month.ToString() + "/"
 							+ _systime.Day.ToString() + week[(int)_systime.DayOfWeek] + " "
 							+ _systime.Hour.ToString("00") + ":"
 							+ _systime.Minute.ToString("00") + ":"
 							+ _systime.Second.ToString("00") + "."
 							+ _systime.Milliseconds.ToString("000");
-
-			return strtime;
 		}
 
 		/// <summary>

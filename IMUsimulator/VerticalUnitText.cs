@@ -33,12 +33,11 @@ namespace IMUsimulator
 
         protected override void OnPaint(PaintEventArgs pe)
         {
-            int height = this.Height;
             this.BackColor = Color.Gray;
             // The origin moves to x=3 and to mid-height plus YPoint, so YPoint shifts the caption
             // along the control's height; with a height of 200 and YPoint of 40, the text starts
             // at y=140.
-            pe.Graphics.TranslateTransform(3, (height / 2) + YPoint);
+            pe.Graphics.TranslateTransform(3, (this.Height / 2) + YPoint);
             // Rotating by -90 degrees makes the text read bottom-to-top, starting at the
             // translated origin.
             pe.Graphics.RotateTransform(-90);
